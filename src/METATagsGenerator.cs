@@ -4,11 +4,8 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using Microsoft.SharePoint;
 using Microsoft.SharePoint.Publishing;
-using Microsoft.SharePoint.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.ComponentModel;
-using Microsoft.SharePoint.WebPartPages;
-using Microsoft.SharePoint.Utilities;
 using System.Xml.Serialization;
 
 namespace METATagsGenerator
