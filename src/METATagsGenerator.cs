@@ -47,7 +47,7 @@ namespace METATagsGenerator
         {
             SPContext currentContext = SPContext.Current; //get the Current context of the page
             // Pages that are not publishing pages yield null here, and then nothing is rendered.
-            PublishingPage currentPage = PublishingPage.GetPublishingPage(currentContext.ListItem); //Get the current publishing page
+            PublishingPage currentPage = currentContext.ListItem != null && PublishingPage.IsPublishingPage(currentContext.ListItem) ? PublishingPage.GetPublishingPage(currentContext.ListItem) : null; //Get the current publishing page
             SPContentType currentContentType; //variable to store the current content type
             SPField currentField;
             if (currentPage != null)

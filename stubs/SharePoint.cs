@@ -5,7 +5,6 @@ namespace Microsoft.SharePoint
 {
     public class SPContext
     {
-        // Set by SharePoint for each request; here by the example and the tests.
         public static SPContext Current { get; set; }
 
         public SPListItem ListItem { get; set; }
@@ -44,15 +43,17 @@ namespace Microsoft.SharePoint.Publishing
     {
         public SPListItem ListItem { get; private set; }
 
-        public SPContentType ContentType
+        public SPContentType ContentType { get { return ListItem.ContentType; } }
+
+        public static bool IsPublishingPage(SPListItem listItem)
         {
-            get { return ListItem.ContentType; }
+            return listItem.ContentType != null;
         }
 
-        // Not a publishing page: here a null item or one with no content type.
+        // Throws, as SharePoint does, for other items.
         public static PublishingPage GetPublishingPage(SPListItem listItem)
         {
-            return listItem == null || listItem.ContentType == null ? null : new PublishingPage { ListItem = listItem };
+            return IsPublishingPage(listItem) ? new PublishingPage { ListItem = listItem } : throw new System.ArgumentException();
         }
     }
 }

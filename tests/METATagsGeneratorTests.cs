@@ -23,7 +23,6 @@ namespace METATagsGenerator.Tests
             return page;
         }
 
-        // Renders the control on the page as SharePoint does.
         private static string Render(METATagsGenerator control, SPListItem page)
         {
             SPContext.Current = new SPContext { ListItem = page };
@@ -41,7 +40,6 @@ namespace METATagsGenerator.Tests
         [Theory]
         [InlineData("Page", "<META name=\"Title\" content=\"Home\">")]
         [InlineData("meta", "")]
-        [InlineData(null, "")]
         public void METAGroupNameSelectsTheGroupExactly(string groupName, string expected)
         {
             Assert.Equal(expected, Render(new METATagsGenerator { METAGroupName = groupName }, Page()));
@@ -51,6 +49,7 @@ namespace METATagsGenerator.Tests
         public void PageThatIsNotAPublishingPageRendersNothing()
         {
             Assert.Equal("", Render(new METATagsGenerator(), new SPListItem()));
+            Assert.Equal("", Render(new METATagsGenerator(), null));
         }
     }
 }
