@@ -49,13 +49,11 @@ namespace METATagsGenerator
             // Pages that are not publishing pages yield null here, and then nothing is rendered.
             PublishingPage currentPage = currentContext.ListItem != null && PublishingPage.IsPublishingPage(currentContext.ListItem) ? PublishingPage.GetPublishingPage(currentContext.ListItem) : null; //Get the current publishing page
             SPContentType currentContentType; //variable to store the current content type
-            SPField currentField;
             if (currentPage != null)
             {
                 currentContentType = currentPage.ContentType; //get the content type of the current publishing page
-                foreach (SPField currentField_loopVariable in currentContentType.Fields)
+                foreach (SPField currentField in currentContentType.Fields)
                 {
-                    currentField = currentField_loopVariable;
                     // A null METAGroupName makes Equals return false, so no tags are written.
                     if (currentField.Group.Equals(this.METAGroupName))
                     {
