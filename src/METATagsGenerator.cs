@@ -57,18 +57,16 @@ namespace METATagsGenerator
                     // A null METAGroupName makes Equals return false, so no tags are written.
                     if (currentField.Group.Equals(this.METAGroupName))
                     {
+                        // Fields with no stored value are skipped; an empty string still
+                        // produces a tag with empty content.
+                        if ((currentPage.ListItem)[currentField.InternalName] != null)
                         {
-                            // Fields with no stored value are skipped; an empty string still
-                            // produces a tag with empty content.
-                            if ((currentPage.ListItem)[currentField.InternalName] != null)
-                            {
-                                output.Write("<META");
-                                output.WriteAttribute("name", currentField.Title);
-                                // Third argument HTML-encodes the value; the name attribute above
-                                // is written unencoded.
-                                output.WriteAttribute("content", (currentPage.ListItem)[currentField.InternalName].ToString(), true);
-                                output.Write(">");
-                            }
+                            output.Write("<META");
+                            output.WriteAttribute("name", currentField.Title);
+                            // Third argument HTML-encodes the value; the name attribute above
+                            // is written unencoded.
+                            output.WriteAttribute("content", (currentPage.ListItem)[currentField.InternalName].ToString(), true);
+                            output.Write(">");
                         }
                     }
                 }
